@@ -1,0 +1,6 @@
+namespace BestFrenchNovels.Models;
+
+public class Author
+{
+    public string Name { get; set; } = string.Empty;
+}

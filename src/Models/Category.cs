@@ -1,0 +1,6 @@
+namespace BestFrenchNovels.Models;
+
+public class Category
+{
+    public string Titled { get; set; } = string.Empty;
+}
