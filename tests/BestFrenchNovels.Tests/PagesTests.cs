@@ -1,6 +1,8 @@
+using BestFrenchNovels.Components;
 using BestFrenchNovels.Components.Pages;
 using BestFrenchNovels.Services;
 using Bunit;
+using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace BestFrenchNovels.Tests;
@@ -31,5 +33,48 @@ public class PagesTests : BookServerContext
 
         Assert.Equal("Madame Bovary", (await bookService.GetBookById(1))?.Title);
         Assert.Null(await bookService.GetBookById(7));
+    }
+
+    [Fact]
+    public void Inspotlight_lists_the_books_of_the_spotlight()
+    {
+        Server["/api/books/inspotlight"] = new[] { NewBook(3, "Le Comte de Monte-Cristo", "Alexandre Dumas", "Aventures") };
+
+        var inspotlight = Render<Inspotlight>();
+
+        inspotlight.WaitForAssertion(() => Assert.Single(inspotlight.FindAll(".book-card")));
+        Assert.Contains("Le Comte de Monte-Cristo", inspotlight.Markup);
+    }
+
+    [Theory]
+    [InlineData("BOVARY", "Madame Bovary", 1)]
+    [InlineData("zola", "Germinal", 1)]
+    [InlineData("Réalisme", "Madame Bovary", 1)]
+    [InlineData("Proust", "Bientôt disponible", 0)]
+    [InlineData("   ", "Trouvez votre perle", 0)]
+    public void Search_matches_title_author_or_genre_ignoring_case(string query, string expected, int cards)
+    {
+        Server["/api/books"] = new[]
+        {
+            NewBook(1, "Madame Bovary", "Gustave Flaubert", "Réalisme"),
+            NewBook(2, "Germinal", "Émile Zola", "Naturalisme"),
+        };
+        var search = Render<Search>();
+
+        search.Find("input").Input(query);
+        search.Find(".searchBar button").Click();
+
+        search.WaitForAssertion(() => Assert.Contains(expected, search.Markup));
+        Assert.Equal(cards, search.FindAll(".book-card").Count);
+    }
+
+    [Fact]
+    public void Routes_shows_NotFound_for_an_unknown_address()
+    {
+        Services.GetRequiredService<NavigationManager>().NavigateTo("/nowhere");
+
+        var routes = Render<Routes>();
+
+        Assert.Contains("Page introuvable", routes.Markup);
     }
 }
