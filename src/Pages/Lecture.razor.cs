@@ -19,6 +19,8 @@ public partial class Lecture: ComponentBase
 
     [Inject] private BookService BookService { get; set; } = null!;
 
+    private AdsterraInterstitial Interstitial { get; set; } = null!;
+
     protected override async Task OnInitializedAsync()
     {
         // int.Parse throws if the route value is not a whole number.
@@ -26,6 +28,17 @@ public partial class Lecture: ComponentBase
         // A null Book leaves only the base path, since concatenating null adds nothing.
         BookLink = EnvironementConfig.BaseBookDoc + Book?.BookLink;
         Console.WriteLine(BookLink);
+    }
+
+    /// <summary>
+    /// The interstitial shows over the book once, as it opens.
+    /// </summary>
+    protected override async Task OnAfterRenderAsync(bool firstRender)
+    {
+        if (firstRender)
+        {
+            await Interstitial.Show();
+        }
     }
 
 }

@@ -2,6 +2,7 @@ using BestFrenchNovels.Components;
 using BestFrenchNovels.Components.Layout;
 using Bunit;
 using Microsoft.AspNetCore.Components;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace BestFrenchNovels.Tests;
 
@@ -36,5 +37,34 @@ public class ComponentsTests : BookServerContext
         Render<AdsterraBanner>();
 
         JSInterop.VerifyInvoke("loadAdsterraBanner");
+    }
+
+    [Fact]
+    public void BookCard_Lire_goes_to_the_book()
+    {
+        Render<BookCard>(parameters => parameters.Add(p => p.BookId, 4)).Find(".read-btn").Click();
+
+        Assert.Equal("http://localhost/lecture/4", CurrentUri);
+    }
+
+    [Fact]
+    public void PdfJsViewer_Retour_goes_home()
+    {
+        Services.GetRequiredService<NavigationManager>().NavigateTo("/lecture/4");
+
+        Render<PdfJsViewer>().Find(".pdf-back-btn").Click();
+
+        Assert.Equal("http://localhost/", CurrentUri);
+    }
+
+    [Fact]
+    public void PdfReader_escapes_its_file_and_PdfViewer_shows_Aucun_PDF_without_one()
+    {
+        var reader = Render<PdfReader>(parameters => parameters.Add(p => p.FileUrl, "a b.pdf?x=1&y=2"));
+        Assert.Equal("pdf-viewer.html?file=a%20b.pdf%3Fx%3D1%26y%3D2", reader.Find("iframe").GetAttribute("src"));
+
+        var viewer = Render<PdfViewer>(parameters => parameters.Add(p => p.PdfUrl, " "));
+        Assert.Contains("Aucun PDF", viewer.Markup);
+        Assert.Empty(viewer.FindAll("iframe"));
     }
 }

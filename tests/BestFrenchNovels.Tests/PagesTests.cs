@@ -1,5 +1,6 @@
 using BestFrenchNovels.Components;
 using BestFrenchNovels.Components.Pages;
+using BestFrenchNovels.Config;
 using BestFrenchNovels.Services;
 using Bunit;
 using Microsoft.AspNetCore.Components;
@@ -76,5 +77,25 @@ public class PagesTests : BookServerContext
         var routes = Render<Routes>();
 
         Assert.Contains("Page introuvable", routes.Markup);
+    }
+
+    [Fact]
+    public void Lecture_frames_the_book_and_shows_the_interstitial_until_closed()
+    {
+        Server["/api/books/2"] = NewBook(2, "Germinal", "Émile Zola", "Naturalisme");
+        Services.GetRequiredService<NavigationManager>().NavigateTo("/lecture/2");
+
+        var routes = Render<Routes>();
+
+        routes.WaitForAssertion(() => Assert.Equal(
+            "pdf-viewer.html?file=" + EnvironementConfig.BaseBookDoc + "livre-2.pdf",
+            routes.Find("iframe").GetAttribute("src")));
+        // Show waits 50 ms before its script call, and no render follows it.
+        Assert.True(SpinWait.SpinUntil(() => JSInterop.Invocations["showAdsterraInterstitial"].Count == 1, 2000));
+
+        routes.Find(".close-btn").Click();
+
+        JSInterop.VerifyInvoke("hideAdsterraInterstitial");
+        Assert.Empty(routes.FindAll(".interstitial-overlay"));
     }
 }
