@@ -95,7 +95,7 @@ public class PagesTests : BookServerContext
 
         routes.Find(".close-btn").Click();
 
+        routes.WaitForAssertion(() => Assert.Empty(routes.FindAll(".interstitial-overlay")));
         JSInterop.VerifyInvoke("hideAdsterraInterstitial");
-        Assert.Empty(routes.FindAll(".interstitial-overlay"));
     }
 }
