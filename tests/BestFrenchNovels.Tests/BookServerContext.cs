@@ -2,6 +2,7 @@ using System.Net;
 using System.Net.Http.Json;
 using BestFrenchNovels.Models;
 using Bunit;
+using Microsoft.AspNetCore.Components;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace BestFrenchNovels.Tests;
@@ -22,7 +23,7 @@ public abstract class BookServerContext : BunitContext
         JSInterop.Mode = JSRuntimeMode.Loose;
     }
 
-    protected string CurrentUri => Services.GetRequiredService<Microsoft.AspNetCore.Components.NavigationManager>().Uri;
+    protected string CurrentUri => Services.GetRequiredService<NavigationManager>().Uri;
 
     protected static Book NewBook(int id, string title, string author, string genre) => new()
     {
