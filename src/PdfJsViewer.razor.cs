@@ -32,9 +32,8 @@ namespace BestFrenchNovels.Components
             builder.AddMarkupContent(4, "\n\n");
 
             builder.OpenElement(5, "iframe");
-            // PdfUrl is appended without escaping, so any ampersand or hash in it changes the
-            // query the viewer page reads.
-            builder.AddAttribute(6, "src", "pdf-viewer.html?file=" + PdfUrl);
+            // PdfUrl is escaped so its own query or hash stays inside the file parameter.
+            builder.AddAttribute(6, "src", "pdf-viewer.html?file=" + Uri.EscapeDataString(PdfUrl));
             builder.AddAttribute(7, "style", "width:100%;height:100vh;border:none;");
             builder.CloseElement();
 

@@ -52,7 +52,7 @@ public class ComponentsTests : BookServerContext
     {
         Services.GetRequiredService<NavigationManager>().NavigateTo("/lecture/4");
 
-        Render<PdfJsViewer>().Find(".pdf-back-btn").Click();
+        Render<PdfJsViewer>(parameters => parameters.Add(p => p.PdfUrl, "livre-4.pdf")).Find(".pdf-back-btn").Click();
 
         Assert.Equal("http://localhost/", CurrentUri);
     }

@@ -88,7 +88,7 @@ public class PagesTests : BookServerContext
         var routes = Render<Routes>();
 
         routes.WaitForAssertion(() => Assert.Equal(
-            "pdf-viewer.html?file=" + EnvironementConfig.BaseBookDoc + "livre-2.pdf",
+            "pdf-viewer.html?file=" + Uri.EscapeDataString(EnvironementConfig.BaseBookDoc + "livre-2.pdf"),
             routes.Find("iframe").GetAttribute("src")));
         // Show waits 50 ms before its script call, and no render follows it.
         Assert.True(SpinWait.SpinUntil(() => JSInterop.Invocations["showAdsterraInterstitial"].Count == 1, 2000));
