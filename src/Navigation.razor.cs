@@ -83,7 +83,7 @@ namespace BestFrenchNovels.Components {
             // The lambda captures the loop variable; foreach gives each iteration its own item, so
             // each button reports its own Id.
             builder.AddAttribute(8, "onclick",
-                EventCallback.Factory.Create<MouseEventArgs>(this, new Func<Task>(() => ChangePage(item.Id))));
+                EventCallback.Factory.Create<MouseEventArgs>(this, () => ChangePage(item.Id)));
 
             builder.OpenElement(9, "span");
             builder.AddAttribute(10, "class", "icon " + (isActive ? "icon-active" : ""));
