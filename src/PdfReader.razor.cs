@@ -17,12 +17,12 @@ namespace BestFrenchNovels.Components
         /// The file URL is escaped so its own query characters stay inside the file parameter; for
         /// example "a b.pdf" becomes file=a%20b.pdf.
         /// </summary>
-        private string PdfUrl => $"pdf-viewer.html?file={Uri.EscapeDataString(FileUrl)}";
+        private string ViewerUrl => $"pdf-viewer.html?file={Uri.EscapeDataString(FileUrl)}";
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
             builder.OpenElement(0, "iframe");
-            builder.AddAttribute(1, "src", PdfUrl);
+            builder.AddAttribute(1, "src", ViewerUrl);
             builder.AddAttribute(2, "style", "border:none; width:100%; height:100vh;");
             builder.CloseElement();
         }
